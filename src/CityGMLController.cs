@@ -557,9 +557,9 @@ namespace CityGMLController
         /// <returns>the index value</returns>
         //! <remarks>
         //! Note: The index is used to identify whether material is from the include file(material_library.xml) or not.
-        //! The negative value of the index minus one is the index value of the material in the material list
-        //! when the value greater than -1.
-        //! The index value of the material in the material local list if the value less than -1(positive value).
+        //! The negative value of the index minus two is the index value of the material in the material list
+        //! when the value less than -1.
+        //! The index value of the material in the material local list if the value greater than -1, and -1 if not found.
         //! </remarks>
         public int getMaterialIndex(string materialName)
         {
@@ -576,7 +576,7 @@ namespace CityGMLController
                 int iFinded = _materialList.FindIndex(m => m == materialName);
                 if (iFinded != -1)
                 {
-                    iFind = -(iFinded + 1);
+                    iFind = -(iFinded + 2);
                 }
                 else
                 {

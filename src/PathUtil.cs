@@ -82,13 +82,6 @@ namespace CityGMLController
 
             relPath = string.Join(Path.DirectorySeparatorChar.ToString(), relativePathSegments);
 
-            // One leading "..\" is dropped, so from "C:\a\b" to "C:\a\c.txt" the result is
-            // "c.txt", not "..\c.txt".
-            if (relPath.IndexOf("..\\") == 0)
-            {
-                relPath = relPath.Substring(3);
-            }
-
             return relPath;
         }
     }

@@ -230,7 +230,8 @@ namespace CityGMLController.Tests
             controller.materialLocalList = new List<string> { "Wood", "Glass" };
 
             Assert.Equal(32767, controller.getMaterialIndex("<Object Color>"));
-            Assert.Equal(-2, controller.getMaterialIndex("Glass"));
+            Assert.Equal(-2, controller.getMaterialIndex("Brick"));
+            Assert.Equal(-3, controller.getMaterialIndex("Glass"));
             Assert.Equal(0, controller.getMaterialIndex("Wood"));
             Assert.Equal(-1, controller.getMaterialIndex("Steel"));
         }
