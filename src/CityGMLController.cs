@@ -342,11 +342,11 @@ namespace CityGMLController
             // a later check to report MISSING_SECOND.
             try
             {
-                MISSING_FILE_STATUS MISSING_FIRST = MISSING_FILE_STATUS.NOT_MISSING;
+                MISSING_FILE_STATUS fileStatus = MISSING_FILE_STATUS.NOT_MISSING;
                 // An empty path is treated as not missing and is never checked on disk.
                 if (filePathName.Length == 0)
                 {
-                    return MISSING_FIRST;
+                    return fileStatus;
                 }
                 bool bExists = File.Exists(filePathName);
 
@@ -356,15 +356,15 @@ namespace CityGMLController
                 {
                     if (!_missingModels.ContainsKey(filePathName))
                     {
-                        MISSING_FIRST = MISSING_FILE_STATUS.MISSING_FIRST;
+                        fileStatus = MISSING_FILE_STATUS.MISSING_FIRST;
                     }
                     else
                     {
-                        MISSING_FIRST = MISSING_FILE_STATUS.MISSING_SECOND;
+                        fileStatus = MISSING_FILE_STATUS.MISSING_SECOND;
                     }
                 }
 
-                return MISSING_FIRST;
+                return fileStatus;
             }
 
             catch (Exception ex)
