@@ -17,13 +17,13 @@ namespace CityGMLController
         [DllImport("CityGMLReader.dll")]
         static extern IntPtr GetVMCityGMLModelClass();
         [DllImport("CityGMLReader.dll")]
-        static extern void DisposeVMCityGMLModelClass(IntPtr pTestClassObject);
+        static extern void DisposeVMCityGMLModelClass(IntPtr pNativeObject);
         /// <summary>
         /// CharSet.Unicode marshals the path as UTF-16, matching the file pathname the native
         /// loader expects.
         /// </summary>
         [DllImport("CityGMLReader.dll", CharSet = CharSet.Unicode)]
-        static extern int LoadVMCityGMLModel(IntPtr pTestClassObject, string strValue);
+        static extern int LoadVMCityGMLModel(IntPtr pNativeObject, string strValue);
 
         /// <summary>
         /// Constructor
