@@ -580,8 +580,7 @@ namespace CityGMLController
                 }
                 else
                 {
-                    iFinded = _materialLocalList.FindIndex(m => m == materialName);
-                    iFind = iFinded;
+                    iFind = _materialLocalList.FindIndex(m => m == materialName);
                 }
                 return iFind;
             }
@@ -680,9 +679,8 @@ namespace CityGMLController
             // InvariantCulture fixes the decimal point as '.' whatever the user's locale is.
             // NumberStyles.Any also accepts thousands separators, signs and exponents. A failed
             // parse sets retNum to 0.
-            bool isNum = Double.TryParse(Convert.ToString(expression),
+            return Double.TryParse(Convert.ToString(expression),
                 NumberStyles.Any, CultureInfo.InvariantCulture, out retNum);
-            return isNum;
         }
         /// <summary>
         /********************************************

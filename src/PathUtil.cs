@@ -16,8 +16,6 @@ namespace CityGMLController
         /// <returns>The relative path to the absolute file name or directory in toPath.</returns>
         public static String RelativePathTo(string fromDirectory, string toPath)
         {
-            string relPath = null;
-
             if (fromDirectory == null)
                 throw new ArgumentNullException("fromDirectory");
 
@@ -80,9 +78,7 @@ namespace CityGMLController
             String[] relativePathSegments = new String[relPathSegments.Count];
             relPathSegments.CopyTo(relativePathSegments, 0);
 
-            relPath = string.Join(Path.DirectorySeparatorChar.ToString(), relativePathSegments);
-
-            return relPath;
+            return string.Join(Path.DirectorySeparatorChar.ToString(), relativePathSegments);
         }
     }
 }
