@@ -11,7 +11,7 @@ using Xunit;
 namespace CityGMLController.Tests
 {
     /// <summary>
-    /// The controller's jobs, called as the host calls them.
+    /// The controller, called as the host calls it.
     /// </summary>
     public class ControllerTests
     {
